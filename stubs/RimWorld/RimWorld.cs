@@ -107,7 +107,7 @@ namespace Verse
 
     public static class Translator
     {
-        public static Dictionary<string, string> keyed = new Dictionary<string, string>();
+        public static Dictionary<string, string> keyed;
 
         public static string Translate(this string key) => keyed.TryGetValue(key, out var text) ? text : key;
     }
