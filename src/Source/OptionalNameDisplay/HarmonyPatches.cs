@@ -6,8 +6,8 @@ namespace OptionalNameDisplay
     [StaticConstructorOnStartup]
     public static class HarmonyPatches
     {
-		static HarmonyPatches()
-		{
+        static HarmonyPatches()
+        {
             var harmony = new Harmony("rimworld.modmaker.ond");
             harmony.Patch(
                 AccessTools.Method(typeof(GenMapUI), "DrawPawnLabel",

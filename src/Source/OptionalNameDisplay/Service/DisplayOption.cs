@@ -10,15 +10,15 @@ namespace OptionalNameDisplay
         public bool Show = true;
         public bool ShowSelected = false;
         public bool ShowNearCursor = false;
-        public DisplayOption(DisplayOption displayOption) 
-        { 
+        public DisplayOption(DisplayOption displayOption)
+        {
             this.Show = displayOption.Show;
             this.ShowSelected = displayOption.ShowSelected;
             this.ShowNearCursor = displayOption.ShowNearCursor;
         }
 
-        public DisplayOption(bool show, bool showSelected = false, bool showNearCursor = false) 
-        { 
+        public DisplayOption(bool show, bool showSelected = false, bool showNearCursor = false)
+        {
             Show = show;
             this.ShowSelected = showSelected;
             this.ShowNearCursor = showNearCursor;

@@ -7,9 +7,9 @@ namespace OptionalNameDisplay
         public static bool IsPawnNameVisible(this DisplayOption option, Pawn pawn)
         {
             //Show all names
-            if (option.Show ) 
-            { 
-                return true; 
+            if (option.Show)
+            {
+                return true;
             }
 
             //Show only selected pawn name
@@ -29,9 +29,7 @@ namespace OptionalNameDisplay
 
         private static bool CheckPawnNearCursor(Pawn pawn)
         {
-            return 
-                (pawn.Position.ToVector3Shifted() - UI.MouseMapPosition()).sqrMagnitude < 3f
-                ;
+            return (pawn.Position.ToVector3Shifted() - UI.MouseMapPosition()).sqrMagnitude < 3f;
         }
     }
 }

@@ -17,7 +17,7 @@ namespace OptionalNameDisplay
             listing.Begin(inRect);
 
             listing.Label("OND_PlayerSettings".Translate());
-            listing.CheckboxLabeled( "OND_DisplayOption_Show".Translate(), ref settings.playerSetting.Show);
+            listing.CheckboxLabeled("OND_DisplayOption_Show".Translate(), ref settings.playerSetting.Show);
             if (!settings.playerSetting.Show)
             {
                 listing.CheckboxLabeled("OND_DisplayOption_ShowSelected".Translate(), ref settings.playerSetting.ShowSelected);

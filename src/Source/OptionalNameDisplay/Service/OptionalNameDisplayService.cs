@@ -6,16 +6,16 @@ namespace OptionalNameDisplay
     public static class OptionalNameDisplayService
     {
         private static ONDSettings _settings;
-        public static ONDSettings Settings 
-        { 
-            get 
-            { 
-                if (_settings == null )
+        public static ONDSettings Settings
+        {
+            get
+            {
+                if (_settings == null)
                 {
                     _settings = LoadedModManager.GetMod<ONDMod>().GetSettings<ONDSettings>();
                 }
                 return _settings;
-            } 
+            }
         }
 
         public static bool IsPawnNameVisible(Pawn pawn)
