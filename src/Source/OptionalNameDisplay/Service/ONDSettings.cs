@@ -10,7 +10,7 @@ namespace OptionalNameDisplay
 
         public override void ExposeData()
         {
-            Scribe_Deep.Look<DisplayOption>(ref playerSetting, "playerSetting", DisplayOption.Always);
+            Scribe_Deep.Look(ref playerSetting, "playerSetting", DisplayOption.Always);
             Scribe_Deep.Look(ref neturalSetting, "neturalSetting", DisplayOption.Never);
             Scribe_Deep.Look(ref hostileSetting, "hostileSetting", DisplayOption.Never);
             base.ExposeData();
