@@ -20,19 +20,17 @@ namespace OptionalNameDisplay
 
         public static bool IsPawnNameVisible(Pawn pawn)
         {
-            var setting = Settings;
-
-            var type = setting.neturalSetting;
+            var option = Settings.neturalSetting;
             if (pawn.Faction == Faction.OfPlayer)
             {
-                type = setting.playerSetting;
+                option = Settings.playerSetting;
             }
             else if (pawn.Faction?.HostileTo(Faction.OfPlayer) == true)
             {
-                type = setting.hostileSetting;
+                option = Settings.hostileSetting;
             }
 
-            return type.IsPawnNameVisible(pawn);
+            return option.IsPawnNameVisible(pawn);
         }
     }
 }
