@@ -20,14 +20,16 @@ namespace OptionalNameDisplay
 
         public static bool IsPawnNameVisible(Pawn pawn)
         {
-            var option = Settings.neturalSetting;
+            var setting = Settings;
+
+            var option = setting.neturalSetting;
             if (pawn.Faction == Faction.OfPlayer)
             {
-                option = Settings.playerSetting;
+                option = setting.playerSetting;
             }
             else if (pawn.Faction?.HostileTo(Faction.OfPlayer) == true)
             {
-                option = Settings.hostileSetting;
+                option = setting.hostileSetting;
             }
 
             return option.IsPawnNameVisible(pawn);
